@@ -140,6 +140,8 @@ namespace Aoe3RecRenamer.UI {
 
             m_watcher.IncludeSubdirectories = false;
             m_watcher.Filter = "*" + REC_EXTENSION;
+            // Raise the watcher's events on this form's thread.
+            m_watcher.SynchronizingObject = this;
             m_watcher.Created += new FileSystemEventHandler(on_new_file);
             m_watcher.Deleted += new FileSystemEventHandler(on_dir_modification);
             m_watcher.Changed += new FileSystemEventHandler(on_dir_modification);
@@ -197,12 +199,14 @@ namespace Aoe3RecRenamer.UI {
             bool dir_exists = Directory.Exists(m_directory_path);
 
             // Enable the FileSystemWatcher object if the path exists otherwise disabled.
-            m_watcher.Path = dir_exists ? m_directory_path : string.Empty;
-            // A missing directory leaves the watcher off with an empty path, so no events arrive.
+            if (dir_exists)
+                m_watcher.Path = m_directory_path;
+            // A missing directory leaves the watcher off on its last path, so no events arrive.
             m_watcher.EnableRaisingEvents = dir_exists;
 
             // Directory doesn't exists, error.
             if (!dir_exists) {
+                m_games_view.DataSource = m_games;
                 errorBox("m_directory_path");
                 return;
             }
@@ -249,11 +253,13 @@ namespace Aoe3RecRenamer.UI {
             bool dir_exists = Directory.Exists(m_directory_path);
 
             // Enable the FileSystemWatcher object if the path exists otherwise disabled.
-            m_watcher.Path = dir_exists ? m_directory_path : string.Empty;
+            if (dir_exists)
+                m_watcher.Path = m_directory_path;
             m_watcher.EnableRaisingEvents = dir_exists;
 
             // Directory doesn't exists, error.
             if (!dir_exists) {
+                m_games_view.DataSource = m_games;
                 errorBox("m_directory_path");
                 return;
             }
@@ -313,11 +319,8 @@ namespace Aoe3RecRenamer.UI {
             if (m_players_view.SelectedCells.Count == 0)
                 return;
 
-            // Get game info.
-            Game game = m_games[m_games_view.SelectedCells[0].RowIndex];
-
-            // The players grid rows follow game.Players in order.
-            Player player = m_proc.GetPlayer(game.Players[m_players_view.SelectedCells[0].RowIndex]);
+            // The selected row's own player, as a header click may have sorted the grid.
+            Player player = m_proc.GetPlayer((Player)m_players_view.SelectedCells[0].OwningRow.DataBoundItem);
             m_player_detail_view.DataSource = player.Detail;
         }
         #endregion Load
@@ -339,6 +342,7 @@ namespace Aoe3RecRenamer.UI {
                         // Only the first matching process is watched. Its exit renames everything
                         // queued since then.
                         m_aoe3_proc[0].Exited += new EventHandler(on_process_exit);
+                        m_aoe3_proc[0].SynchronizingObject = this;
                         m_aoe3_proc[0].EnableRaisingEvents = true;
                     } else {
                         m_aoe3_proc = null;
@@ -348,7 +352,7 @@ namespace Aoe3RecRenamer.UI {
                 }
             }
 
-            // This runs on the watcher's thread, not the UI thread.
+            // This runs on the UI thread, through the watcher's SynchronizingObject.
             refresh_games();
         }
 
@@ -424,7 +428,8 @@ namespace Aoe3RecRenamer.UI {
             // Delete physical file.
             File.Delete(info.Path);
 
-            // Delete information.
+            // Delete information, with no current row left to move while its row goes.
+            m_games_view.CurrentCell = null;
             m_games.Remove(info);
         }
 
@@ -474,7 +479,8 @@ namespace Aoe3RecRenamer.UI {
             bool dir_exists = Directory.Exists(m_directory_path);
 
             // Point the FileSystemWatcher object to the directory if the path exists.
-            m_watcher.Path = dir_exists ? m_directory_path : string.Empty;
+            if (dir_exists)
+                m_watcher.Path = m_directory_path;
 
             // Directory doesn't exists, error.
             if (!dir_exists) {
@@ -1010,15 +1016,15 @@ namespace Aoe3RecRenamer.UI {
         /// Resets filter controls in their initial state.
         /// </summary>
         private void reset_filter() {
-            foreach (int index in m_filter_map.CheckedIndices) {
+            for (int index = 0; index < m_filter_map.Items.Count; index++) {
                 m_filter_map.SetItemChecked(index, false);
             }
 
-            foreach (int index in m_filter_civ.CheckedIndices) {
+            for (int index = 0; index < m_filter_civ.Items.Count; index++) {
                 m_filter_civ.SetItemChecked(index, false);
             }
 
-            foreach (int index in m_filter_player.CheckedIndices) {
+            for (int index = 0; index < m_filter_player.Items.Count; index++) {
                 m_filter_player.SetItemChecked(index, false);
             }
 
@@ -1892,6 +1898,7 @@ namespace Aoe3RecRenamer.UI {
             // 
             // m_systray
             // 
+            this.m_systray.ContextMenuStrip = this.m_systray_context;
             resources.ApplyResources(this.m_systray, "m_systray");
             this.m_systray.DoubleClick += new EventHandler(this.m_systray_DoubleClick);
             // 

@@ -14,7 +14,7 @@ namespace Aoe3RecRenamer.BL
         private string m_path = string.Empty;
         private string m_map = string.Empty;
         private int m_player_count;
-        private GameVersions m_version = GameVersions._unknown;
+        private GameVersions m_version = GameVersions.NOT_SET;
 
         public GameInfo()
         { }

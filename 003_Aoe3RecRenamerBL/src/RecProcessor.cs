@@ -82,8 +82,8 @@ namespace Aoe3RecRenamer.BL
             // file.
             switch (version)
             {
-                case GameVersions.a3d: ON_PLAYER_VALUE = OnPlayerValue1; break;
-                case GameVersions.tsc: ON_PLAYER_VALUE = OnPlayerValue2; break;
+                case GameVersions.PRE_105: ON_PLAYER_VALUE = OnPlayerValue1; break;
+                case GameVersions.POST_105: ON_PLAYER_VALUE = OnPlayerValue2; break;
             }
             // Returning false lets the base reader go on reading values.
             return false;
