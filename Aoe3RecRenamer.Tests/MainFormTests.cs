@@ -235,10 +235,29 @@ namespace Aoe3RecRenamer.Tests
         }
 
         [Fact]
-        public void TrayIconMenuExitClosesTheWindow()
+        public void TrayIconRestoresWithoutLoadingAgainAndExits()
         {
+            // Saved preferences, which a second Load would bring back.
             show();
+            m_form.ViewMap = false;
+            m_form.Close();
+            m_form = new MainForm();
+            m_form.Show();
+            select("m_games_view", 1);
+            m_form.ViewMap = true;
+
+            // As minimizing does; without a window manager the display itself can't minimize.
+            m_form.ShowInTaskbar = false;
             var tray = get<NotifyIcon>("m_systray");
+            tray.Visible = true;
+            call(m_form, "m_systray_DoubleClick", tray, System.EventArgs.Empty);
+            Application.DoEvents();
+
+            Assert.True(m_form.Visible);
+            Assert.False(tray.Visible);
+            Assert.True(m_form.ShowInTaskbar);
+            Assert.True(m_form.ViewMap);
+            Assert.Equal(1, get<DataGridView>("m_games_view").CurrentCell.RowIndex);
 
             tray.ContextMenuStrip.Items[0].PerformClick();
 

@@ -792,6 +792,10 @@ namespace Aoe3RecRenamer.UI {
         #endregion Dialogs
 
         private void MainForm_Load(object sender, EventArgs e) {
+            // Mono raises Load again for a window recreated by a ShowInTaskbar change.
+            if (m_loaded)
+                return;
+
             Localize(m_options.Language);
             // This flag is set only after localization, so the view setters and refresh do nothing
             // before it.
@@ -1164,6 +1168,10 @@ namespace Aoe3RecRenamer.UI {
 
         private void m_systray_DoubleClick(object sender, EventArgs e) {
             WindowState = FormWindowState.Normal;
+            // Under Mono, hiding the taskbar button recreates the window unshown, and the restore
+            // raises no SizeChanged: show it and update the tray icon and taskbar button here.
+            Activate();
+            MainForm_SizeChanged(sender, e);
         }
 
         private void m_menu_edit_create_Click(object sender, EventArgs e) {

@@ -101,6 +101,8 @@ namespace Common
 
         private void load_preferences(object sender, EventArgs e)
         {
+            // Once only: Mono raises Load again for a window recreated by a ShowInTaskbar change.
+            Load -= load_preferences;
             Cursor = Cursors.WaitCursor;
 
             try
