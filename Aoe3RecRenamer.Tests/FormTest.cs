@@ -105,7 +105,14 @@ namespace Aoe3RecRenamer.Tests
                     if (open.Modal)
                     {
                         captions.Add(open.Text);
-                        open.DialogResult = result;
+                        if (result == DialogResult.OK && open.AcceptButton != null)
+                        {
+                            open.AcceptButton.PerformClick();
+                        }
+                        else
+                        {
+                            open.DialogResult = result;
+                        }
                     }
                 }
             };

@@ -129,6 +129,9 @@ namespace Aoe3RecRenamer.Tests
             Assert.Equal(new[] { "Error" }, captions);
             Assert.Empty(names("m_games_view"));
             Assert.False(get<FileSystemWatcher>("m_watcher").EnableRaisingEvents);
+
+            click("m_menu_view_aoe3");
+            Assert.EndsWith("Savegame", m_form.DirectoryPath);
         }
 
         [Fact]
@@ -152,6 +155,7 @@ namespace Aoe3RecRenamer.Tests
         public void RenameFollowsTheOptions()
         {
             Recording.Write(file("three.age3rec"), "texas", false, 1, new[] { "x/y", "1", "", "4" });
+            Recording.Write(file("four.age3rec"), "texas", false, 1, new[] { new string('x', 300), "1", "", "4" });
             show();
 
             select("m_games_view", row("one"));
@@ -170,6 +174,13 @@ namespace Aoe3RecRenamer.Tests
             select("m_games_view", row("three"));
             click("m_menu_rename");
             Assert.True(File.Exists(file("x_y.age3rec")));
+
+            // A copy that fails, here for a name too long, gives the error box and leaves the original.
+            var captions = answer(DialogResult.OK);
+            select("m_games_view", row("four"));
+            click("m_menu_rename");
+            Assert.Equal(new[] { "Error" }, captions);
+            Assert.True(File.Exists(file("four.age3rec")));
         }
 
         [Fact]
@@ -182,7 +193,7 @@ namespace Aoe3RecRenamer.Tests
             Assert.Equal(new[] { ONE_RENAMED, "Carl (Ottoman), [AB] Bob (Dutch) - Yukon", "one", "two" },
                 names("m_games_view").Select(n => n.Split('|')[0]).OrderBy(n => n));
         }
-    
+
         [Fact]
         public void PanesHideDownAndShowUp()
         {
@@ -298,6 +309,37 @@ namespace Aoe3RecRenamer.Tests
 
             Assert.True(File.Exists(file("Zed (French) - Yukon.age3rec")));
             Assert.Contains("Zed (French) - Yukon|Yukon|1", names("m_games_view"));
+        }
+
+        [Fact]
+        public void DialogsPickAFolderToViewOrCopyToAndAPackage()
+        {
+            show();
+            string other = file("other");
+            Directory.CreateDirectory(other);
+            File.WriteAllText(Path.Combine(other, "one.age3rec"), "kept");
+            Recording.Write(Path.Combine(other, "three.age3rec"), "bayou", false, 1, new[] { "Zed", "1", "", "3" });
+            var folder = get<FolderBrowserDialog>("m_dialog_folder");
+            answer(DialogResult.OK);
+
+            folder.SelectedPath = other;
+            click("m_menu_directory");
+            Assert.Equal(new[] { "three|Bayou|1" }, names("m_games_view"));
+
+            folder.SelectedPath = m_folder;
+            click("m_menu_directory");
+            folder.SelectedPath = other;
+            click("m_menu_edit_copy");
+            Assert.Equal("kept", File.ReadAllText(Path.Combine(other, "one.age3rec")));
+            Assert.True(File.Exists(Path.Combine(other, "two.age3rec")));
+
+            get<SaveFileDialog>("m_dialog_package").FileName = file("package.zip");
+            click("m_menu_edit_create");
+            using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(file("package.zip")))
+            {
+                Assert.Equal(new[] { "one.age3rec", "two.age3rec" },
+                    zip.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>().Select(entry => entry.Name).OrderBy(n => n));
+            }
         }
     }
 }
