@@ -40,18 +40,28 @@ namespace Aoe3RecRenamer.Tests
         }
 
         [Fact]
-        public void SortsByAColumnBothWays()
+        public void SortsByAColumnBothWaysAndThePanesFollowTheHighlightedRow()
         {
             show();
             var games = get<DataGridView>("m_games_view");
+            var players = get<DataGridView>("m_players_view");
+            var detail = get<DataGridView>("m_game_detail_view");
 
-            games.Sort(get<DataGridViewColumn>("mMapColumn"), ListSortDirection.Descending);
-            Assert.Equal(new[] { "two|Yukon|2", "one|Texas|2" }, names("m_games_view"));
-            games.Sort(get<DataGridViewColumn>("mMapColumn"), ListSortDirection.Ascending);
+            foreach (ListSortDirection direction in new[] { ListSortDirection.Descending, ListSortDirection.Ascending })
+            {
+                select("m_games_view", row("one"));
+                games.Sort(get<DataGridViewColumn>("mMapColumn"), direction);
+                Application.DoEvents();
+                Assert.Equal(games.CurrentRow.Cells[1].Value, detail.Rows[5].Cells[1].Value);
+            }
             Assert.Equal(new[] { "one|Texas|2", "two|Yukon|2" }, names("m_games_view"));
 
             select("m_games_view", 0);
-            get<DataGridView>("m_players_view").Sort(get<DataGridViewColumn>("mPlayerNameColumn"), ListSortDirection.Ascending);
+            select("m_players_view", 0);
+            players.Sort(get<DataGridViewColumn>("mPlayerNameColumn"), ListSortDirection.Ascending);
+            Application.DoEvents();
+            var shown = (SortedBindingList<DetailItem>)get<DataGridView>("m_player_detail_view").DataSource;
+            Assert.Equal(players.CurrentRow.Cells[2].Value, shown[0].Value);
             select("m_players_view", 1);
             var player = (SortedBindingList<DetailItem>)get<DataGridView>("m_player_detail_view").DataSource;
             Assert.Equal("Bob", player[0].Value);
@@ -240,6 +250,11 @@ namespace Aoe3RecRenamer.Tests
             Assert.Equal(m_folder, m_form.DirectoryPath);
             Assert.False(m_form.ViewMap);
             Assert.False(m_form.ViewPlayers);
+            var view = get<ToolStripMenuItem>("m_menu_view");
+            view.ShowDropDown();
+            var marks = new[] { get<ToolStripMenuItem>("m_menu_view_game_detail").Checked, get<ToolStripMenuItem>("m_menu_view_players").Checked };
+            view.HideDropDown();
+            Assert.Equal(new[] { true, false }, marks);
             Assert.True(m_form.ViewGameDetail);
             Assert.False(m_form.Options.IncludeClan);
             Assert.Equal(2, names("m_games_view").Count);

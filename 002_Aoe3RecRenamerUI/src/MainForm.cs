@@ -385,7 +385,9 @@ namespace Aoe3RecRenamer.UI {
         /// </summary>
         /// <seealso cref="ToolStripMenuItem.DropDownOpening"/>
         private void m_menu_view_DropDownOpening(object sender, EventArgs e) {
-
+            m_menu_view_game_detail.Checked = ViewGameDetail;
+            m_menu_view_players.Checked = ViewPlayers;
+            m_menu_view_player_detail.Checked = ViewPlayerDetail;
         }
 
         /// <summary>

@@ -46,8 +46,8 @@ namespace Aoe3RecRenamer.BL
             }
         }
         /// <summary>
-        /// The sort is done in place on the inner list and no ListChanged event is raised, so a
-        /// bound view is not told to redraw.
+        /// The sort is done in place on the inner list, then a ListChanged Reset tells a bound view
+        /// to redraw.
         /// </summary>
         protected override void ApplySortCore(PropertyDescriptor prop, ListSortDirection direction)
         {
@@ -64,6 +64,7 @@ namespace Aoe3RecRenamer.BL
                 temp.Sort(comparer);
                 //The list is sorted
                 m_is_sorted_core = true;
+                OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
             }
             else
             {
