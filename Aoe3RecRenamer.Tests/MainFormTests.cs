@@ -202,6 +202,42 @@ namespace Aoe3RecRenamer.Tests
 
             Assert.Equal(new[] { ONE_RENAMED, "Carl (Ottoman), [AB] Bob (Dutch) - Yukon", "one", "two" },
                 names("m_games_view").Select(n => n.Split('|')[0]).OrderBy(n => n));
+
+            // Again, deleting: a copy already made is replaced by the same record, while a rematch
+            // that gets the same name keeps its own file and gives the error box.
+            byte[] one = File.ReadAllBytes(file("one.age3rec"));
+            Recording.Write(file("rematch.age3rec"), "texas", true, 2, new[] { "Bob", "1", "AB", "2" }, new[] { "Ann", "2", "", "3" });
+            Assert.True(wait(() => names("m_games_view").Count == 5));
+            m_form.Options.DeleteRenamedGames = true;
+            var captions = answer(DialogResult.OK);
+            click("m_menu_rename_all");
+
+            Assert.Equal(new[] { "Error" }, captions);
+            Assert.Equal(one, File.ReadAllBytes(file(ONE_RENAMED + ".age3rec")));
+            Assert.True(File.Exists(file("rematch.age3rec")));
+            Assert.False(File.Exists(file("one.age3rec")) || File.Exists(file("two.age3rec")));
+        }
+
+        [Fact]
+        public void APlayerWhoseCivWasNotReadIsListedShownFilteredAndRenamed()
+        {
+            // The data ends after Ann's name.
+            Recording.Write(file("cut.age3rec"), "bayou", false, 2, new[] { "Bob", "1", "", "4" }, new[] { "Ann" });
+            show();
+
+            select("m_games_view", row("cut"));
+            Assert.Equal(new[] { "1||Bob", "?||Ann" }, names("m_players_view"));
+            Assert.Null(get<DataGridView>("m_players_view").Rows[1].Cells[3].Value);
+
+            click("m_menu_view_filter");
+            var civs = get<CheckedListBox>("m_filter_civ");
+            civs.SetItemChecked(civs.FindStringExact("British"), true);
+            get<Button>("m_apply_filter").PerformClick();
+            Assert.Equal(new[] { "cut|Bayou|2", "one|Texas|2" }, names("m_games_view").OrderBy(n => n));
+
+            select("m_games_view", row("cut"));
+            click("m_menu_rename");
+            Assert.True(File.Exists(file("Bob (Portuguese), Ann - Bayou.age3rec")));
         }
 
         [Fact]

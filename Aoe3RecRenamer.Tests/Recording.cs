@@ -14,7 +14,7 @@ namespace Aoe3RecRenamer.Tests
     {
         /// <summary>
         /// Each player is { name, team, clan, civ from 1 to 8 }; an empty name writes an empty
-        /// slot. The game part says playerCount players.
+        /// slot, and a name alone ends the data after it. The game part says playerCount players.
         /// </summary>
         public static string Write(string path, string map, bool newer, int playerCount, params string[][] players)
         {
@@ -27,6 +27,11 @@ namespace Aoe3RecRenamer.Tests
             int shift = newer ? 1 : 0;
             foreach (string[] player in players)
             {
+                if (player.Length == 1)
+                {
+                    values.Add(player[0]);
+                    break;
+                }
                 var slot = new object[23 + shift];
                 for (int i = 0; i < slot.Length; i++) { slot[i] = i; }
                 slot[0] = player[0]; slot[1] = player[1]; slot[2] = player[2]; slot[4] = int.Parse(player[3]);

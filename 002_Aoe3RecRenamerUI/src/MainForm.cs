@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
@@ -361,11 +362,13 @@ namespace Aoe3RecRenamer.UI {
         }
 
         /// <summary>
-        /// Renaming has to happen before the list is cleared. Resetting the process reference lets
-        /// the next game session be detected again.
+        /// Renaming has to happen before the list is cleared. Releasing the processes found and
+        /// resetting the process reference lets the next game session be detected again.
         /// </summary>
         private void on_process_exit(object source, EventArgs e) {
             rename_games(m_new_files);
+            foreach (System.Diagnostics.Process proc in m_aoe3_proc)
+                proc.Dispose();
             m_aoe3_proc = null;
             m_new_files.Clear();
             refresh_games();
@@ -549,9 +552,11 @@ namespace Aoe3RecRenamer.UI {
             // Stop watching the directory while copying.
             m_watcher.EnableRaisingEvents = false;
             try {
-                // Overwrite is on, so an existing record that already has the target name is
-                // replaced.
-                File.Copy(game.Path, get_new_path(new_name), true);
+                // An existing record with the target name is replaced only when it holds the same
+                // bytes, so another game that gets the same name is kept and the copy fails.
+                string new_path = get_new_path(new_name);
+                File.Copy(game.Path, new_path,
+                    File.Exists(new_path) && File.ReadAllBytes(new_path).SequenceEqual(File.ReadAllBytes(game.Path)));
                 if (m_options.DeleteRenamedGames)
                     File.Delete(game.Path);
             } catch (Exception) {
@@ -584,7 +589,8 @@ namespace Aoe3RecRenamer.UI {
                 // Add name of the player.
                 name += transform(player.Name);
 
-                if (m_options.IncludeCiv) {
+                // A civ that was not read is left out.
+                if (m_options.IncludeCiv && player.Civ != -1) {
                     name += INFO_START_DELIM;
                     name += DAL.Processor.GetCivCaption(player.Civ);
                     name += INFO_END_DELIM;
@@ -997,8 +1003,8 @@ namespace Aoe3RecRenamer.UI {
 
             // Retrieve every player (name + civ)
             foreach (Player player in m_proc.Game.Players) {
-                // Same method already applied.
-                if (m_filter_civ.FindStringExact(DAL.Processor.GetCivCaption(player.Civ)) == -1) {
+                // Same method already applied; a civ that was not read is not listed.
+                if (player.Civ != -1 && m_filter_civ.FindStringExact(DAL.Processor.GetCivCaption(player.Civ)) == -1) {
                     m_filter_civ.Items.Add(DAL.Processor.GetCivCaption(player.Civ));
                 }
 
@@ -1077,7 +1083,7 @@ namespace Aoe3RecRenamer.UI {
 
             // A record passes when any one of its players matches.
             foreach (Player player in game.Players) {
-                index = m_filter_civ.FindStringExact(DAL.Processor.GetCivCaption(player.Civ));
+                index = player.Civ == -1 ? -1 : m_filter_civ.FindStringExact(DAL.Processor.GetCivCaption(player.Civ));
 
                 if (index == -1)
                     return true;

@@ -40,13 +40,14 @@ namespace Aoe3RecRenamer.BL
             }
         }
         /// <summary>
-        /// PlayerCount is not copied, so the returned summary keeps 0 for it.
+        /// Copies the summary fields, PlayerCount among them, into a plain GameInfo.
         /// </summary>
         public GameInfo GetInfo()
         {
             var game = new GameInfo();
             game.Map = this.Map;
             game.Path = this.Path;
+            game.PlayerCount = this.PlayerCount;
             game.Version = this.Version;
             return game;
         }

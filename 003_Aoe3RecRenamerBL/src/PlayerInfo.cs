@@ -108,8 +108,11 @@ namespace Aoe3RecRenamer.BL
         {
             get
             {
-                // Throws IndexOutOfRangeException while Civ is still -1 or is 8 or more, for
-                // example when no civ was read.
+                // No flag while Civ is still -1 or is 8 or more, for example when no civ was read.
+                if (m_civ < 0 || m_civ >= s_flags.Length)
+                {
+                    return null;
+                }
                 return s_flags[m_civ];
             }
         }

@@ -17,10 +17,9 @@ namespace Aoe3RecRenamer.BL
         private Game m_game;
         private readonly ValueProcessor.on_value_delegate ON_GAME_VALUE;
         /// <summary>
-        /// Static, so it is shared by every processor and keeps the handler chosen for the last
-        /// version read.
+        /// Each processor's own handler, chosen for the last version it read.
         /// </summary>
-        private static ValueProcessor.on_value_delegate ON_PLAYER_VALUE = null;
+        private ValueProcessor.on_value_delegate ON_PLAYER_VALUE = null;
         public RecProcessor()
             :
             base()

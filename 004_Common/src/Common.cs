@@ -305,8 +305,15 @@ namespace Common
             // check if an config exists
             if (File.Exists(FilePath))
             {
-                // load config
-                m_config = BinaryFormatter<Dictionary<string, object>>.Deserialize(FilePath);
+                // load config; an unreadable one counts as none, so the defaults are still stored
+                try
+                {
+                    m_config = BinaryFormatter<Dictionary<string, object>>.Deserialize(FilePath);
+                }
+                catch (Exception)
+                {
+                    m_config = null;
+                }
             }
             else
             {
