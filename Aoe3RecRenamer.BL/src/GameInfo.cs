@@ -33,7 +33,7 @@ namespace Aoe3RecRenamer.BL
         {
             get
             {
-                // For example "C:\rec\match 1.age3Yrec" gives "match 1".
+                // For example "C:\rec\match 1.age3rec" gives "match 1".
                 return System.IO.Path.GetFileNameWithoutExtension(m_path);
             }
         }

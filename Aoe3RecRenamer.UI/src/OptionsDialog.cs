@@ -200,7 +200,7 @@ namespace Aoe3RecRenamer.UI
 
     partial class OptionsDialog : Form
     {
-        MainForm m_selected_obect;
+        MainForm m_selected_object;
 
         internal OptionsDialog()
         {
@@ -211,7 +211,7 @@ namespace Aoe3RecRenamer.UI
         {
             set
             {
-                m_selected_obect = value;
+                m_selected_object = value;
                 // The grid edits the main window's Options object directly; the value passed in
                 // must not be null.
                 m_grid.SelectedObject = value.Options;
@@ -228,17 +228,17 @@ namespace Aoe3RecRenamer.UI
                 {
                     // The grid has already written the new value into the current Options object,
                     // so it is read back from there.
-                    Languages lang = (Languages)e.ChangedItem.PropertyDescriptor.GetValue(m_selected_obect.Options);
-                    Options more_options = m_selected_obect.Options.Globalize(lang);
+                    Languages lang = (Languages)e.ChangedItem.PropertyDescriptor.GetValue(m_selected_object.Options);
+                    Options more_options = m_selected_object.Options.Globalize(lang);
                     // The main window's Options is replaced before the grid is pointed at the new
                     // object, so both refer to the same instance afterwards.
-                    m_selected_obect.Options = more_options;
+                    m_selected_object.Options = more_options;
                     m_grid.SelectedObject = more_options;
-                    m_selected_obect.Localize(lang);
+                    m_selected_object.Localize(lang);
                 }
                 catch(Exception)
                 {
-                    m_selected_obect.Options.Language = Languages.en;
+                    m_selected_object.Options.Language = Languages.en;
                 }
             }
         }
